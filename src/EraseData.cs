@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class EraseData : MonoBehaviour 
+{	
+	// Use this for initialization
+	void Start () 
+	{
+		
+	}
+	
+	public void erasedata ()
+	{
+		PlayerPrefs.DeleteAll();
+		Application.LoadLevel(Application.loadedLevelName);
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+		
+	}
+}
