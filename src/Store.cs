@@ -142,6 +142,7 @@ public class Store : MonoBehaviour
 
     public void Select_ATV()
     {
+        SelectedATV = CurrentATV;
         PlayerPrefs.SetInt("Selected_ATV_Skin", CurrentATV);
         PlayerPrefs.Save();
         Show_Color_ATV();
@@ -223,6 +224,7 @@ public class Store : MonoBehaviour
 
     public void Select_Player()
     {
+        SelectedPlayer = CurrentPlayer;
         PlayerPrefs.SetInt("Selected_Player_Skin", CurrentPlayer);
         PlayerPrefs.Save();
         Show_Color_Player();

@@ -13,10 +13,12 @@ public class qb_Group : MonoBehaviour {
 
     public void Hide() {
         visible = false;
+        foreach (Transform t in transform) t.gameObject.SetActive(visible);
     }
 
     public void Show() {
         visible = true;
+        foreach (Transform t in transform) t.gameObject.SetActive(visible);
     }
 
     public void Freeze() {
