@@ -65,8 +65,10 @@ public static class Program {
 
 	/// <summary>As a UI button, slider or toggle does: the public method of the first active component of that type.</summary>
 	static void Call (string type, string method, string[] args) {
-		Component target = UnityEngine.Object.FindObjectsOfType<Component> ().First (c => c.GetType ().Name == type);
-		MethodInfo m = target.GetType ().GetMethods ().First (x => x.Name == method && x.GetParameters ().Length == args.Length);
+		Component target = UnityEngine.Object.FindObjectsOfType<Component> ().FirstOrDefault (c => c.GetType ().Name == type)
+			?? throw new ArgumentException ("no active " + type);
+		MethodInfo m = target.GetType ().GetMethods ().FirstOrDefault (x => x.Name == method && x.GetParameters ().Length == args.Length)
+			?? throw new ArgumentException ("no public " + type + "." + method + " of " + args.Length + " arguments");
 		object[] values = m.GetParameters ().Select ((p, i) => p.ParameterType == typeof (GameObject)
 			? Engine.Objects.First (o => o.name == args [i])
 			: Convert.ChangeType (args [i], p.ParameterType)).ToArray ();
