@@ -18,12 +18,13 @@ public class Ad : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The closed ad is dropped and a new one requested, since RequestInterstitial only builds an
+	/// The closed ad is destroyed and a new one requested, since RequestInterstitial only builds an
 	/// ad while interstitial is null.
 	/// </summary>
 	static void Interstitial_OnAdClosed(object sender, EventArgs e)
 	{
 		LM.hideBlackScreen ();
+		interstitial.Destroy ();
 		interstitial = null;
 		RequestInterstitial ();
 	}

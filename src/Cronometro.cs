@@ -20,7 +20,7 @@ public class Cronometro : MonoBehaviour {
 		if(GameManager.count>1 || GameManager.finish)
 			return;
 		tiempo += 	1*Time.deltaTime;	
-		texto.text =""+((tiempo/60)*.01).ToString().Substring(2,2)+":"+((tiempo%60)*.01).ToString().Substring(2,2)+":"+((tiempo%1)).ToString().Substring(2,2) ;
+		texto.text =""+Mathf.FloorToInt(tiempo/60).ToString("00")+":"+Mathf.FloorToInt(tiempo%60).ToString("00")+":"+Mathf.FloorToInt((tiempo%1)*100).ToString("00") ;
 		
 	}
 	

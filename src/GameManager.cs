@@ -322,7 +322,7 @@ public void setautoquality(bool b)
 		if(Resources.Load(SceneManager.GetActiveScene().name+"_Puntos")!=null){
 
 			TextAsset tt = (TextAsset)Resources.Load(SceneManager.GetActiveScene().name+"_Puntos");//carga el recurso al variable
-			txtPoints=tt.text.Split('\n');
+			txtPoints=tt.text.Trim().Split('\n');
 			
 		}
 		else
@@ -333,7 +333,7 @@ public void setautoquality(bool b)
 			for (int i = 0; i < 15000; i+=50) 
 				rez += ""+i+",0,0\n";
 
-			txtPoints=rez.Split('\n');
+			txtPoints=rez.Trim().Split('\n');
 		}
 		
 		PlayerCar.puntos=new Vector3[txtPoints.Length];
@@ -343,9 +343,9 @@ public void setautoquality(bool b)
 			string[] split=txtPoints[i].Split(',');
 			if(split.Length>2)
 			{
-				float x = float.Parse (split[0].Replace(",",""));
-				float y = float.Parse (split[1].Replace(",",""));
-				float z = float.Parse (split[2].Replace(",",""));
+				float x = float.Parse (split[0].Replace(",",""), System.Globalization.CultureInfo.InvariantCulture);
+				float y = float.Parse (split[1].Replace(",",""), System.Globalization.CultureInfo.InvariantCulture);
+				float z = float.Parse (split[2].Replace(",",""), System.Globalization.CultureInfo.InvariantCulture);
 				PlayerCar.puntos[i]=new Vector3(x,y,z);
 			}
 		}

@@ -68,6 +68,7 @@ public class Video_Ad_Store : MonoBehaviour
         else
         {
             print("video Not ready");
+            Invoke("Check_Now", 1.0F);
         }
         IsVideoReady = false;
     }

@@ -9,6 +9,7 @@ public class RaceTests {
 		Play.Menu ();
 		Play.Race ("1");
 		Play.Run ("wait 60");
+		Assert.Equal (new Vector3 (0, 0, 210), GameObject.Find ("Meta").transform.position);
 		Assert.Equal ("You Win", Play.Find<Text> ("Result").text);
 		Assert.Equal ("Level Reward : \n$250", Play.Find<Text> ("Reward").text);
 		Assert.Equal ("You Have : \n$250", Play.Find<Text> ("Total").text);
@@ -43,7 +44,9 @@ public class RaceTests {
 		Assert.True (human.IsGrounded);
 		Assert.Equal (new Vector3 (0, 0, 0), human.transform.position);
 		Assert.Equal (0, Cronometro.tiempo);
-		Play.Run ("wait 5");
+		Play.Run ("wait 0.6");
+		Assert.Matches ("^00:00:[0-9][0-9]$", Play.Find<Text> ("Timer").text);
+		Play.Run ("wait 4.4");
 		Assert.InRange (Cronometro.tiempo, 4, 5);
 		Assert.Equal (4, human.point);
 		Assert.Equal (new[] { 1, 4, 3, 2 }, System.Array.ConvertAll (GameManager.cars, c => c.position));
@@ -77,6 +80,19 @@ public class RaceTests {
 			Assert.False (Play.Active ("Black"));
 			Assert.Equal (start < 3, ad != Ad.interstitial);
 			Play.Run ("call UI_Manager.On_Restart");
+		}
+	}
+
+	[Fact]
+	public void TrackPointsReadAlikeUnderACommaLocale () {
+		Play.Menu ();
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo ("de-DE");
+		try {
+			Play.Run ("call MainMenu.OnClick_Levels 3", "wait 2");
+			Assert.Equal (new Vector3 (1.5f, 0, 30), PlayerCar.puntos[1]);
+		} finally {
+			System.Globalization.CultureInfo.CurrentCulture = culture;
 		}
 	}
 
