@@ -82,7 +82,7 @@ public class GameManager : MonoBehaviour {
 		{ //create points
 			if (PlayerCar.puntos [i] != new Vector3 ()) 
 			{
-				Transform p = Instantiate(puntoT,PlayerCar.puntos[i],new Quaternion()) as Transform; //create points
+				Transform p = Instantiate(puntoT,PlayerCar.puntos[i],new Quaternion()); //create points
 				p.name="Point_"+i.ToString();
 				p.GetComponent<punto>().mypunto=i;
 			}
