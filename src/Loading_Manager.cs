@@ -139,8 +139,8 @@ public class Loading_Manager : MonoBehaviour
 			hideBlackScreen ();
 			break;
 
-		case (ShowResult.Failed):
-			//There is an error (could not show the video or internet x .), no reward
+		case ShowResult.Failed:
+			//There is an error (the video could not be shown, e.g. no internet), no reward
 			hideBlackScreen ();
 			break;
 		}
